@@ -1,0 +1,7 @@
+public enum UniWebViewTransitionEdge {
+	None,
+	Top,
+	Left,
+	Bottom,
+	Right
+}

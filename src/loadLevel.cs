@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class loadLevel : MonoBehaviour {
+
+	public static int currentLevel;
+	public static int highestLevel;
+	public GameObject levelparticle ; 
+
+	void OnMouseUpAsButton(){
+		currentLevel = int.Parse(transform.name.ToString ());
+		Application.LoadLevel(transform.name.ToString());
+
+	}
+}

@@ -31,8 +31,9 @@ namespace Player {
 			GameObject Named () => GameObject.Find (words[1]) ?? throw new ArgumentException ("no active object named " + words[1]);
 			switch (words[0]) {
 			case "click":
-				var button = Named ().GetComponent<UIButton> ();
-				if (button == null) Named ().SendMessage (words[2]);
+				var clicked = Named ();
+				var button = clicked.GetComponent<UIButton> ();
+				if (button == null) clicked.SendMessage (words[2]);
 				else if (!button.Click (words[2])) Console.WriteLine (words[1] + " is disabled");
 				break;
 			case "tap":

@@ -44,6 +44,7 @@ public class AccessServer : MonoBehaviour {
 
 				LogScript.log2="Waiting for www response ";
 				yield return www;
+				if (www.error != null) { TimerStart=true; yield break; }
                
 		try 
 		{

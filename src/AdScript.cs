@@ -60,6 +60,7 @@ public class AdScript : MonoBehaviour {
 			
 						          {	
 									_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
+									_webView.InsetsForScreenOreitation -= InsetsForScreenOreitation;
 									_webView.InsetsForScreenOreitation += InsetsForScreenOreitation;
 									if (shudshow) {
 										_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);

@@ -64,9 +64,11 @@ public class PowerScript : MonoBehaviour {
 			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin = Snoti - 1).ToString ();
 			PlayerPrefs.SetInt ("notiCount", PlayerPrefs.GetInt ("notiCount") - 1);
 		} 
-		// This runs even when no count is left. After 6 s it restarts the sequence from 0 and
-		// re-arms pause.
-		StartCoroutine (Alldelay (6));
+		// This runs even when no count is left, but only once per window. After 6 s it restarts
+		// the sequence from 0 and re-arms pause.
+		if (_pause) {
+			StartCoroutine (Alldelay (6));
+		}
 		_pause = false;
 	}
 
@@ -87,6 +89,10 @@ public class PowerScript : MonoBehaviour {
 
 		_isBack = true;
 		_Audio.Play ();
+		// One timer at a time: a tap before AllBack runs starts no second one.
+		if (_back) {
+			StartCoroutine (AllBack (5f));
+		}
 
 		if(Snoti >0){
 			
@@ -101,7 +107,6 @@ public class PowerScript : MonoBehaviour {
 		
 		_back = false;
 	}
-	StartCoroutine (AllBack (5f));
 	}
 
 	/// <summary>
@@ -139,11 +144,10 @@ public class PowerScript : MonoBehaviour {
 		_Audio.Play ();
 
 		if (Snoti >0) {
-			_isChange = true;
-			_isMag = true;
-			// The flags are set on every tap that has a count, but the count is spent only while
-			// _Mag is still true.
+			// The flags are set, and the count spent, only while _Mag is still true.
 			if (_Mag) {
+				_isChange = true;
+				_isMag = true;
 				GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText3.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin3 = Snoti - 1).ToString ();
 				PlayerPrefs.SetInt ("notiCount3", PlayerPrefs.GetInt ("notiCount3") - 1);
 				_Mag = false;

@@ -48,7 +48,7 @@ public class AdTests : Play {
 	}
 
 	[Fact]
-	public void UnreachableServerLeavesEmptyBannersAndTheFetchStillEnds () {
+	public void UnreachableServerMakesNoBannersAndTheFetchStillEnds () {
 		var closed = new TcpListener (IPAddress.Loopback, 0);
 		closed.Start ();
 		var port = ((IPEndPoint)closed.LocalEndpoint).Port;
@@ -57,7 +57,7 @@ public class AdTests : Play {
 		Boot (port);
 		Get<AccessServer> ("AccessServer").CountDown = 0.5f;
 		RunUntil (() => Find ("AccessServer") == null);
-		Assert.Equal ("", Get<AdScript> ("TopAd(Clone)").url);
+		Assert.Null (Find ("TopAd(Clone)"));
 		Assert.Equal ("0", AccessServer.TopCounter);
 	}
 

@@ -35,7 +35,7 @@ public class LevelTests : Play {
 
 	[Fact]
 	public void PauseSpendsOneAtMostEverySixSecondsThenRestarts () {
-		PlayerPrefs.SetInt ("notiCount", 2);
+		PlayerPrefs.SetInt ("notiCount", 3);
 		Load ("1");
 		Engine.Run (1);
 		Get<UIButton> ("PauseButton").Click ("OnclickPause");
@@ -43,30 +43,41 @@ public class LevelTests : Play {
 		Get<PowerScript> ("PowerScript").OnclickPause ();
 		Engine.Run (3);
 		Assert.Equal (halted, At ("Sequence"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount"));
-		Assert.Equal ("1", Get<TextMesh> ("PauseCount").text);
+		Assert.Equal (2, PlayerPrefs.GetInt ("notiCount"));
+		Assert.Equal ("2", Get<TextMesh> ("PauseCount").text);
+		Get<PowerScript> ("PowerScript").OnclickPause ();
 		Engine.Run (3.1f);
 		Assert.True (X ("Sequence") < -6.5f);
 		Get<PowerScript> ("PowerScript").OnclickPause ();
-		Assert.Equal (0, PlayerPrefs.GetInt ("notiCount"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount"));
+		// The tap at 4 s started no timer of its own, so nothing re-arms pause inside this window.
+		Engine.Run (3.1f);
+		Get<PowerScript> ("PowerScript").OnclickPause ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount"));
 	}
 
 	[Fact]
 	public void BackRunsTheSequenceBackThenRestartsItAndRaisesBack () {
-		PlayerPrefs.SetInt ("notiCount1", 1);
+		PlayerPrefs.SetInt ("notiCount1", 3);
 		Load ("1");
 		Engine.Run (2);
 		var before = X ("Sequence");
 		Get<PowerScript> ("PowerScript").OnClickBack ();
 		Engine.Run (1);
 		Assert.True (X ("Sequence") < before);
-		Assert.Equal (0, PlayerPrefs.GetInt ("notiCount1"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("notiCount1"));
 		Assert.False (PowerScript.Back);
+		Get<PowerScript> ("PowerScript").OnClickBack ();
 		Engine.Run (4.1f);
 		Assert.True (PowerScript.Back);
 		before = X ("Sequence");
-		Engine.Run (1);
+		Engine.Run (0.5f);
 		Assert.True (X ("Sequence") > before);
+		// The tap at 3 s started no timer of its own, so nothing re-arms the rewind inside the next window.
+		Get<PowerScript> ("PowerScript").OnClickBack ();
+		Engine.Run (1);
+		Get<PowerScript> ("PowerScript").OnClickBack ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount1"));
 	}
 
 	[Fact]
@@ -90,8 +101,12 @@ public class LevelTests : Play {
 		PlayerPrefs.SetInt ("notiCount3", 2);
 		Load ("1");
 		Get<PowerScript> ("PowerScript").OnClickMagnate ();
-		Get<PowerScript> ("PowerScript").OnClickMagnate ();
 		Assert.True (PowerScript._isChange && PowerScript._isMag);
+		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount3"));
+		// When its flags have been used, a second tap raises them no more, as nothing is spent.
+		PowerScript._isChange = PowerScript._isMag = false;
+		Get<PowerScript> ("PowerScript").OnClickMagnate ();
+		Assert.False (PowerScript._isChange || PowerScript._isMag);
 		Assert.Equal (1, PlayerPrefs.GetInt ("notiCount3"));
 	}
 

@@ -240,21 +240,23 @@ namespace UnityEngine {
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	// A real HTTP GET through HttpClient, which honours HTTP_PROXY; text is "" when the request fails.
+	// A real HTTP GET through HttpClient, which honours HTTP_PROXY; when the request fails, text is "" and error says why.
 	public class WWW {
 		readonly Task<string> response;
+		public string error { get; private set; }
 
 		public WWW (string url) : this (url, null, null) { }
 
 		public WWW (string url, byte[] postData, Dictionary<string, string> headers) { response = Get (url, headers); }
 
-		static async Task<string> Get (string url, Dictionary<string, string> headers) {
+		async Task<string> Get (string url, Dictionary<string, string> headers) {
 			try {
 				using var client = new HttpClient { Timeout = TimeSpan.FromSeconds (10) };
 				var request = new HttpRequestMessage (HttpMethod.Get, url);
 				foreach (var header in headers ?? new Dictionary<string, string> ()) request.Headers.TryAddWithoutValidation (header.Key, header.Value);
 				return await (await client.SendAsync (request)).Content.ReadAsStringAsync ();
-			} catch (Exception) {
+			} catch (Exception e) {
+				error = e.Message;
 				return "";
 			}
 		}

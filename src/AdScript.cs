@@ -10,8 +10,8 @@ public class AdScript : MonoBehaviour {
 		public string ln;
 		public bool cns;
 		public int cn;
-		private bool shudshow;
-		private bool temp,temp1;
+		private bool shouldShow;
+		private bool lastEnableTopAds,lastEnableBottomAds;
 		
 		void Awake() {
 				DontDestroyOnLoad(gameObject);
@@ -19,8 +19,8 @@ public class AdScript : MonoBehaviour {
 		
 		void Start ()
 		{
-				temp=SolvorixAdObject.EnableTopAds;
-				temp1=SolvorixAdObject.EnableBottomAds;
+				lastEnableTopAds=SolvorixAdObject.EnableTopAds;
+				lastEnableBottomAds=SolvorixAdObject.EnableBottomAds;
 			    oncegetUserAgent=true;
 				_webView = GetComponent<UniWebView> ();
 				if (_webView == null) {
@@ -62,7 +62,7 @@ public class AdScript : MonoBehaviour {
 									_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
 									_webView.InsetsForScreenOreitation -= InsetsForScreenOreitation;
 									_webView.InsetsForScreenOreitation += InsetsForScreenOreitation;
-									if (shudshow) {
+									if (shouldShow) {
 										_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
 									}
 								}
@@ -75,27 +75,27 @@ public class AdScript : MonoBehaviour {
 		{
 				if (_webView != null) {
 						if (isTop) {
-								if (temp != SolvorixAdObject.EnableTopAds) {
+								if (lastEnableTopAds != SolvorixAdObject.EnableTopAds) {
 										if (!SolvorixAdObject.EnableTopAds) {
 												_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
-												shudshow = false;
+												shouldShow = false;
 										} else {
 												_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
-												shudshow = true;
+												shouldShow = true;
 										}
-				                        temp=SolvorixAdObject.EnableTopAds;
+				                        lastEnableTopAds=SolvorixAdObject.EnableTopAds;
 								    }
 						} else {
-								if (temp1 != SolvorixAdObject.EnableBottomAds) {
+								if (lastEnableBottomAds != SolvorixAdObject.EnableBottomAds) {
 										if (!SolvorixAdObject.EnableBottomAds) {
 												_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
-												shudshow = false;
+												shouldShow = false;
 										} else {
 										
 												_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
-												shudshow = true;
+												shouldShow = true;
 										}
-				                        temp1=SolvorixAdObject.EnableBottomAds;
+				                        lastEnableBottomAds=SolvorixAdObject.EnableBottomAds;
 								    }
 						}
 				}
@@ -106,9 +106,9 @@ public class AdScript : MonoBehaviour {
 				ResetPosFunc ();
 				EnableDisableAd ();
 				updateTime ();
-				if(_webView != null && _webView.userAgent.ToString ()!=null && _webView.userAgent.ToString ()!=string.Empty && oncegetUserAgent)
+				if(_webView != null && _webView.userAgent!=null && _webView.userAgent!=string.Empty && oncegetUserAgent)
 				{
-				   SolvorixAdObject.userAgentString=_webView.userAgent.ToString ();	
+				   SolvorixAdObject.userAgentString=_webView.userAgent;	
 				   oncegetUserAgent=false;
 				}
 				
@@ -116,58 +116,58 @@ public class AdScript : MonoBehaviour {
 		
 		private UniWebViewEdgeInsets InsetsForScreenOreitation (UniWebView webView, UniWebViewOrientation orientation)
 		{
-				float a;
-				float tmpdpi = Screen.dpi;
-				LogScript.log1 = string.Empty + tmpdpi;
-				if (tmpdpi <= 161) {
+				float scale;
+				float dpi = Screen.dpi;
+				LogScript.log1 = string.Empty + dpi;
+				if (dpi <= 161) {
 						if (orientation == UniWebViewOrientation.LandScape) {
 								if (Screen.height > 600 && Screen.width > 1000) {
-										a = 2;
+										scale = 2;
 								} else {
-										a = 1;
+										scale = 1;
 								}
 						} else {
 								if (Screen.height > 1000 && Screen.width > 600) {
-										a = 2;
+										scale = 2;
 								} else {
-										a = 1;
+										scale = 1;
 								}
 						}
-				} else if (tmpdpi >= 162 && tmpdpi < 180) {
-						a = 1;
-				} else if (tmpdpi >= 180 && tmpdpi < 270) {
-						a = 1.5f;
-				} else if (tmpdpi >= 270 && tmpdpi < 360) {
-						a = 2;
-				} else if (tmpdpi >= 360) {
-						a = 3;
+				} else if (dpi >= 162 && dpi < 180) {
+						scale = 1;
+				} else if (dpi >= 180 && dpi < 270) {
+						scale = 1.5f;
+				} else if (dpi >= 270 && dpi < 360) {
+						scale = 2;
+				} else if (dpi >= 360) {
+						scale = 3;
 				} else {
-						a = 0;
+						scale = 0;
 				}
 
 				if (isTop) {
 						if (!SolvorixAdObject.TopisCustom) {
 								if (orientation == UniWebViewOrientation.LandScape) {
 									
-							return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a), (int)(UniWebViewHelper.screenHeight-65*a), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a));
+							return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale), (int)(UniWebViewHelper.screenHeight-65*scale), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale));
 								} else {
-								return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a), (int)(UniWebViewHelper.screenHeight-65*a), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a));
+								return new UniWebViewEdgeInsets (0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale), (int)(UniWebViewHelper.screenHeight-65*scale), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale));
 								}		
 						} else {
-								return new UniWebViewEdgeInsets (0, (int)SolvorixAdObject.TopAdPosLeft, (int)(UniWebViewHelper.screenHeight-65*a), (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.TopAdPosLeft+340*a)));
+								return new UniWebViewEdgeInsets (0, (int)SolvorixAdObject.TopAdPosLeft, (int)(UniWebViewHelper.screenHeight-65*scale), (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.TopAdPosLeft+340*scale)));
 								
 						}
 			
 				} else {
 						if (!SolvorixAdObject.BottomisCustom) {
 								if (orientation == UniWebViewOrientation.LandScape) {
-								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*a), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a), 0, (int)(UniWebViewHelper.screenWidth * 0.5 -170 * a));
+								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*scale), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale), 0, (int)(UniWebViewHelper.screenWidth * 0.5 -170 * scale));
 								} else {
-								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*a), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a), 0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * a));
+								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*scale), (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale), 0, (int)(UniWebViewHelper.screenWidth * 0.5 - 170 * scale));
 								}
 		
 						} else {
-								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*a), (int)SolvorixAdObject.BottomAdPosLeft, 0, (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.BottomAdPosLeft+340*a)));
+								return new UniWebViewEdgeInsets ((int)(UniWebViewHelper.screenHeight-65*scale), (int)SolvorixAdObject.BottomAdPosLeft, 0, (int)(UniWebViewHelper.screenWidth - (SolvorixAdObject.BottomAdPosLeft+340*scale)));
 
 						}
 						
@@ -186,19 +186,19 @@ public class AdScript : MonoBehaviour {
 						if (isTop) {
 								if (!SolvorixAdObject.EnableTopAds) {
 										_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
-										shudshow = false;
+										shouldShow = false;
 								} else {
 										_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
-										shudshow=true;
+										shouldShow=true;
 								}
 
 						} else {
 								if (!SolvorixAdObject.EnableBottomAds) {
 										_webView.Hide (false, UniWebViewTransitionEdge.None, 0.4f);
-										shudshow = false;
+										shouldShow = false;
 								} else {
 										_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
-										shudshow=true;
+										shouldShow=true;
 								}
 						}
 						

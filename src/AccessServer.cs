@@ -50,9 +50,7 @@ public class AccessServer : MonoBehaviour {
 		{
 			SolvorixAdObject.DestroyTopBottomNow=true;
 		    _adFullPath = www.text;
-			string[] TmpArray=new string[2];
-            
-			TmpArray=_adFullPath.Split(new string[] {"~~~~~"} , StringSplitOptions.None );
+			string[] TmpArray=_adFullPath.Split(new string[] {"~~~~~"} , StringSplitOptions.None );
 			if(TmpArray.Length<2)
 			{
 				TmpArray=new string[] {TmpArray[0], TmpArray[0]};
@@ -60,10 +58,8 @@ public class AccessServer : MonoBehaviour {
 			Debug.Log("Array "+_adFullPath);
 			Debug.Log("Array "+TmpArray[0]);
 			Debug.Log("Array "+TmpArray[1]);
-			string[] TmpAdsArray=new string[3];
-			string[] TmpMiscAdsArray=new string[3];
-			TmpAdsArray=TmpArray[0].Split(new string[] {":::::"} , StringSplitOptions.None );
-			TmpMiscAdsArray=new string[3];
+			string[] TmpAdsArray=TmpArray[0].Split(new string[] {":::::"} , StringSplitOptions.None );
+			string[] TmpMiscAdsArray;
 			try
 			{
 	           TmpMiscAdsArray=TmpArray[1].Split(new string[] {":::::"} , StringSplitOptions.None );
@@ -74,17 +70,17 @@ public class AccessServer : MonoBehaviour {
 				TmpArray[1]=TmpArray[0];
 				TmpMiscAdsArray=TmpArray[1].Split(new string[] {":::::"} , StringSplitOptions.None );
 			}
-			var go = (GameObject)Instantiate (TopAd, Vector3.zero, Quaternion.identity);
-			AdScript sss1 = go.GetComponent<AdScript> ();
-			sss1.url = TmpAdsArray [0];
-			sss1.CountDown = CountDown;
-		    sss1.isTop=true;
+			var topAdObject = (GameObject)Instantiate (TopAd, Vector3.zero, Quaternion.identity);
+			AdScript topAdScript = topAdObject.GetComponent<AdScript> ();
+			topAdScript.url = TmpAdsArray [0];
+			topAdScript.CountDown = CountDown;
+		    topAdScript.isTop=true;
 
-			var go1 = (GameObject)Instantiate (BottomAd, Vector3.zero, Quaternion.identity);
-			AdScript sss2 = go1.GetComponent<AdScript> ();
-			sss2.url = TmpMiscAdsArray [0];
-			sss2.CountDown = CountDown;
-		    sss2.isTop=false;
+			var bottomAdObject = (GameObject)Instantiate (BottomAd, Vector3.zero, Quaternion.identity);
+			AdScript bottomAdScript = bottomAdObject.GetComponent<AdScript> ();
+			bottomAdScript.url = TmpMiscAdsArray [0];
+			bottomAdScript.CountDown = CountDown;
+		    bottomAdScript.isTop=false;
 			
 		    TopCounter=TmpAdsArray[2].Trim();
 			BottomCounter=TmpMiscAdsArray[2].Trim();

@@ -43,13 +43,11 @@ public class FullpageAdRequest : MonoBehaviour {
 		{
 			
 		    _adFullPath = www.text;
-			string[] TmpArray=new string[2];
-			
-			TmpArray=_adFullPath.Split(new string[] {"~~~~~"} , StringSplitOptions.None );
+			string[] TmpArray=_adFullPath.Split(new string[] {"~~~~~"} , StringSplitOptions.None );
 			TmpArray=TmpArray[0].Split(new string[] {":::::"} , StringSplitOptions.None );
 			var go = (GameObject)Instantiate (FullAd, Vector3.zero, Quaternion.identity);
-			FullPageAdScript myfullads=go.GetComponent<FullPageAdScript> ();
-			myfullads.url=TmpArray[0];
+			FullPageAdScript fullAdScript=go.GetComponent<FullPageAdScript> ();
+			fullAdScript.url=TmpArray[0];
 			TopCounter=TmpArray[1];	
 			Destroy (gameObject);
 				

@@ -44,10 +44,8 @@ public class BuycoinScript : MonoBehaviour
 	public void OnclickBuyPause()
 	{
 
-		int coinScore = 0;
-		int notiCount = 0;
-		coinScore = PlayerPrefs.GetInt ("CoinScore");
-		notiCount = PlayerPrefs.GetInt ("notiCount");
+		int coinScore = PlayerPrefs.GetInt ("CoinScore");
+		int notiCount = PlayerPrefs.GetInt ("notiCount");
 					// The >= lets a balance equal to the price buy, leaving 0, so the saved
 					// balance never drops below zero here.
 					if (coinScore >= 100) 
@@ -73,10 +71,8 @@ public class BuycoinScript : MonoBehaviour
 	public void OnClickBuyBack()
 	{
 
-		int notiCount1 = 0;
-		notiCount1 = PlayerPrefs.GetInt ("notiCount1");
-		int coinScore = 0;
-		coinScore = PlayerPrefs.GetInt ("CoinScore");
+		int notiCount1 = PlayerPrefs.GetInt ("notiCount1");
+		int coinScore = PlayerPrefs.GetInt ("CoinScore");
 		
 					if (coinScore >= 500)
 				{
@@ -98,10 +94,8 @@ public class BuycoinScript : MonoBehaviour
 	public void OnClickBuyBomb()
 	{
 
-		int notiCount2 = 0;
-		notiCount2 = PlayerPrefs.GetInt ("notiCount2");
-		int coinScore = 0;
-		coinScore = PlayerPrefs.GetInt ("CoinScore");
+		int notiCount2 = PlayerPrefs.GetInt ("notiCount2");
+		int coinScore = PlayerPrefs.GetInt ("CoinScore");
 		
 		
 					if (coinScore >= 300)
@@ -123,10 +117,8 @@ public class BuycoinScript : MonoBehaviour
 	public void OnClickByMagnate()
 	{
 
-		int notiCount3 = 0;
-		notiCount3 = PlayerPrefs.GetInt ("notiCount3");
-		int coinScore = 0;
-		coinScore = PlayerPrefs.GetInt ("CoinScore");
+		int notiCount3 = PlayerPrefs.GetInt ("notiCount3");
+		int coinScore = PlayerPrefs.GetInt ("CoinScore");
 		
 		
 					if (coinScore >= 200)

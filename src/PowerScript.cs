@@ -50,18 +50,16 @@ public class PowerScript : MonoBehaviour {
 
 	public void OnclickPause()
 	{
-		int coin = 0, Snoti = 0;
-		coin = PlayerPrefs.GetInt ("CoinScore");
-		Snoti = PlayerPrefs.GetInt ("notiCount");
+		int savedCount = PlayerPrefs.GetInt ("notiCount");
 
 		_shoot = true;
 		_Audio.Play ();
 		_isShoot = false;
 		// _pause stays false until Alldelay finishes, so pause spends at most one count per
 		// 6-second window.
-		if (Snoti >0 &&_pause) {
+		if (savedCount >0 &&_pause) {
 			controller.StopSequence ();
-			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin = Snoti - 1).ToString ();
+			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin = savedCount - 1).ToString ();
 			PlayerPrefs.SetInt ("notiCount", PlayerPrefs.GetInt ("notiCount") - 1);
 		} 
 		// This runs even when no count is left, but only once per window. After 6 s it restarts
@@ -83,9 +81,7 @@ public class PowerScript : MonoBehaviour {
 
 	public void OnClickBack()
 	{
-		int coin = 0, Snoti = 0;
-		coin = PlayerPrefs.GetInt ("CoinScore");
-		Snoti = PlayerPrefs.GetInt ("notiCount1");
+		int savedCount = PlayerPrefs.GetInt ("notiCount1");
 
 		_isBack = true;
 		_Audio.Play ();
@@ -94,14 +90,14 @@ public class PowerScript : MonoBehaviour {
 			StartCoroutine (AllBack (5f));
 		}
 
-		if(Snoti >0){
+		if(savedCount >0){
 			
 		
 		// _back is cleared after any tap that has a count, so only the first tap before AllBack
 		// runs moves backward and spends one.
 		if (_back) {
 			controller.MoveBackword ();
-			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText1.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin1 = Snoti - 1).ToString ();
+			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText1.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin1 = savedCount - 1).ToString ();
 			PlayerPrefs.SetInt ("notiCount1", PlayerPrefs.GetInt ("notiCount1") - 1);
 		}
 		
@@ -123,15 +119,13 @@ public class PowerScript : MonoBehaviour {
 	}
 	public void OnClickBomb()
 	{
-		int coin = 0, Snoti = 0;
-		coin = PlayerPrefs.GetInt ("CoinScore");
-		Snoti = PlayerPrefs.GetInt ("notiCount2");
+		int savedCount = PlayerPrefs.GetInt ("notiCount2");
 		_Audio.Play ();
 		// Nothing in this class sets _bomb back to true, so a bomb is spent at most once per
 		// Start.
-		if (Snoti >0 &&_bomb) {
+		if (savedCount >0 &&_bomb) {
 			_isblast = true;
-			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText2.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin2 = Snoti - 1).ToString ();
+			GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText2.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin2 = savedCount - 1).ToString ();
 			PlayerPrefs.SetInt ("notiCount2", PlayerPrefs.GetInt ("notiCount2") - 1);
 			_bomb = false;
 		} 
@@ -139,16 +133,15 @@ public class PowerScript : MonoBehaviour {
 
 	public void OnClickMagnate()
 	{
-		int coin = 0, Snoti = 0;
-		Snoti = PlayerPrefs.GetInt ("notiCount3");
+		int savedCount = PlayerPrefs.GetInt ("notiCount3");
 		_Audio.Play ();
 
-		if (Snoti >0) {
+		if (savedCount >0) {
 			// The flags are set, and the count spent, only while _Mag is still true.
 			if (_Mag) {
 				_isChange = true;
 				_isMag = true;
-				GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText3.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin3 = Snoti - 1).ToString ();
+				GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoinText3.text = (GameObject.FindGameObjectWithTag ("GlobalManager").GetComponent<ScoreManager> ().notiCoin3 = savedCount - 1).ToString ();
 				PlayerPrefs.SetInt ("notiCount3", PlayerPrefs.GetInt ("notiCount3") - 1);
 				_Mag = false;
 

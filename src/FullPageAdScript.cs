@@ -8,7 +8,7 @@ public class FullPageAdScript : MonoBehaviour
 		public GameObject BackGround;
 		private readonly int keycodeback=4 ;
 		public static FullPageAdScript instance;	
-		UniWebViewOrientation Orien;
+		UniWebViewOrientation currentOrientation;
 		public static string log = "nothing";
 		public static string log1 = "log1";
 		public static string log2 = "log2";
@@ -70,8 +70,8 @@ public class FullPageAdScript : MonoBehaviour
 		private UniWebViewEdgeInsets InsetsForScreenOreitation (UniWebView webView, UniWebViewOrientation orientation)
 		{
 	
-		     Orien=orientation;
-				if (Orien == UniWebViewOrientation.LandScape) {
+		     currentOrientation=orientation;
+				if (currentOrientation == UniWebViewOrientation.LandScape) {
 						return new UniWebViewEdgeInsets (150, 0, 0, 0);			
 				} else {
 						return new UniWebViewEdgeInsets (200, 0, 0, 0);			
@@ -124,13 +124,13 @@ public class FullPageAdScript : MonoBehaviour
 
 				if (_webView != null) {
 						_webView.Show (false, UniWebViewTransitionEdge.None, 0.4f);
-						GameObject   Back = (GameObject)Instantiate (BackGround, Vector3.zero, Quaternion.identity);
-						Back.transform.localScale = new Vector3 (5f, 5f, 5f);
-						Back.transform.SetParent (this.transform);
+						GameObject background = (GameObject)Instantiate (BackGround, Vector3.zero, Quaternion.identity);
+						background.transform.localScale = new Vector3 (5f, 5f, 5f);
+						background.transform.SetParent (this.transform);
 						GameObject go = (GameObject)Instantiate (cross, Vector3.zero, Quaternion.identity);
 						go.transform.SetParent (this.transform);
 						go.name = "Cross";
-						if (Orien == UniWebViewOrientation.LandScape) {
+						if (currentOrientation == UniWebViewOrientation.LandScape) {
 								Vector3 pos = new Vector3 (0.96f, 0.945f, 0);
 								
 								Vector3 screenPos = Camera.allCameras[1].ViewportToWorldPoint (pos);

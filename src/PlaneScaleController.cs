@@ -14,7 +14,7 @@ public class PlaneScaleController : MonoBehaviour {
         Texture texture = this._meshRenderer.material.mainTexture;
 
         // Width over height, e.g. 1024x512 gives 2, so X stretches to the texture's shape.
-        float ratio = (float)texture.width / (float)texture.height;
+        float ratio = (float)texture.width / texture.height;
         transform.localScale = new Vector3(ratio, 1, 1);
     }
 }

@@ -7,8 +7,8 @@ public class loadLevel : MonoBehaviour {
 	public GameObject levelparticle ; 
 
 	void OnMouseUpAsButton(){
-		currentLevel = int.Parse(transform.name.ToString ());
-		Application.LoadLevel(transform.name.ToString());
+		currentLevel = int.Parse(transform.name);
+		Application.LoadLevel(transform.name);
 
 	}
 }

@@ -19,7 +19,7 @@ public class powerUpsScript : MonoBehaviour {
 		if (timer > nextTime)
 		{	
 
-			GameObject clone =Instantiate(prefab,new Vector3(Random.Range(24f,13f),0,Random.Range(0f,7f)),Quaternion.Euler(90,0,0))as GameObject;
+			Instantiate(prefab,new Vector3(Random.Range(24f,13f),0,Random.Range(0f,7f)),Quaternion.Euler(90,0,0));
 
 		
 			timer =0;

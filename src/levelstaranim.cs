@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class levelstaranim : MonoBehaviour {
 
-	int x;
+	int frames;
 	int timeCounter;
 	bool _star;
 	// Use this for initialization
 	void Start () {
-		x = 1;
+		frames = 1;
 		_star = false;
 	}
 	
@@ -16,9 +16,9 @@ public class levelstaranim : MonoBehaviour {
 
 		if(!BallsTrap._win){
 
-			x++;
-			if(x % 60 == 0){
-				x = 0;
+			frames++;
+			if(frames % 60 == 0){
+				frames = 0;
 				timeCounter++;
 			}
 

@@ -12,11 +12,11 @@ public class verticalScroll : MonoBehaviour {
 	public float TopPoint = 0f;
 	public float DownPoint = 0f;
 	
-	private bool ispress;
-	private float diffrancePos = 0;
+	private bool isPressed;
+	private float differencePos = 0;
 	
 	void Start () {
-		ispress = false;
+		isPressed = false;
 	}
 	
 	// Update is called once per frame
@@ -29,7 +29,7 @@ public class verticalScroll : MonoBehaviour {
 			
 			initialMousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,Camera.main.nearClipPlane));
 			initialBgPos = transform.position;
-			ispress = true;
+			isPressed = true;
 		}
 		
 		
@@ -37,14 +37,14 @@ public class verticalScroll : MonoBehaviour {
 			
 			mousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,Camera.main.nearClipPlane));	
 			
-			if(ispress)
+			if(isPressed)
 			{
-				diffrancePos = mousePos.x - initialMousePos.x ; 
+				differencePos = mousePos.x - initialMousePos.x ; 
 				
 				
-				if((transform.position.x >= TopPoint && diffrancePos < 0) || (transform.position.x <= DownPoint && diffrancePos > 0))
+				if((transform.position.x >= TopPoint && differencePos < 0) || (transform.position.x <= DownPoint && differencePos > 0))
 				{
-					transform.position =  initialBgPos + new Vector3(diffrancePos * 3 , 0f, 0f);
+					transform.position =  initialBgPos + new Vector3(differencePos * 3 , 0f, 0f);
 				}
 				
 				if(transform.position.x > DownPoint)
@@ -59,7 +59,7 @@ public class verticalScroll : MonoBehaviour {
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
-			ispress = false;
+			isPressed = false;
 		}
 	}
 }
